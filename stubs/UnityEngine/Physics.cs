@@ -55,10 +55,12 @@ namespace UnityEngine
 				List<Collider> touching = new List<Collider>();
 				foreach (BoxCollider other in boxes.Where(b => b.gameObject != body.gameObject))
 				{
-					float[] overlap = new float[3];
+					// How far the body must move on each axis, towards its own side, to stop overlapping.
+					float[] depth = new float[3];
 					for (int axis = 0; axis < 3; axis++)
-						overlap[axis] = Math.Min(Get(own.Max(), axis), Get(other.Max(), axis)) - Math.Max(Get(own.Min(), axis), Get(other.Min(), axis));
-					if (overlap.Min() <= 0)
+						depth[axis] = Get(own.transform.position, axis) < Get(other.transform.position, axis)
+							? Get(own.Max(), axis) - Get(other.Min(), axis) : Get(other.Max(), axis) - Get(own.Min(), axis);
+					if (depth.Min() <= 0)
 						continue;
 					touching.Add(other);
 					bool isNew = !body.touching.Contains(other);
@@ -71,11 +73,11 @@ namespace UnityEngine
 						}
 						continue;
 					}
-					int least = Array.IndexOf(overlap, overlap.Min());
+					int least = Array.IndexOf(depth, depth.Min());
 					float side = Get(own.transform.position, least) < Get(other.transform.position, least) ? -1 : 1;
 					Vector3 normal = Set(Vector3.zero, least, side);
 					Vector3 before = body.velocity;
-					body.transform.position = body.transform.position + normal * overlap[least];
+					body.transform.position = body.transform.position + normal * depth[least];
 					body.velocity = Set(body.velocity, least, 0);
 					if (isNew)
 					{
