@@ -80,6 +80,12 @@ public class MenuScript : MonoBehaviour {
 				t = GameObject.Find ("statisticsCube").transform;
 				t.position = new Vector3(20.5f, t.position.y, t.position.z);
 
+				t = GameObject.Find ("rateMenu").transform;
+				t.position = new Vector3(-1.66f, t.position.y, t.position.z);
+
+				t = GameObject.Find ("tweetButton").transform;
+				t.position = new Vector3(-1.66f, t.position.y, t.position.z);
+
 			}	
 			else
 			{

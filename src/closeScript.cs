@@ -11,8 +11,8 @@ public class closeScript : MonoBehaviour {
 		gameObject.GetComponent<TextMesh>().color = Color.white;
 	}
 	/// <summary>
-	/// Restores the main menu layout. It puts menuCube and statisticsCube where Escape in
-	/// MenuScript does, and moves rateMenu and tweetButton back to x -1.66.
+	/// Restores the main menu layout as Escape in MenuScript does: menuCube and statisticsCube go
+	/// back, and rateMenu and tweetButton return to x -1.66.
 	/// </summary>
 	void OnClick()
 	{
