@@ -364,16 +364,16 @@ public class MainScript : MonoBehaviour {
 			time1 = time1 + Time.fixedDeltaTime;
 
 			// The whole seconds are held in "minutes", and the fraction becomes hundredths.
-			// Example: 12.07 s shows as "12.7" because the hundredths are not zero-padded.
+			// Example: 12.07 s shows as "12.07": the hundredths are padded to two digits.
 			int minutes = Mathf.FloorToInt (time1);
 			int seconds = Mathf.FloorToInt ((time1 - minutes) * 100);
 
 			if (Application.systemLanguage == SystemLanguage.Russian) {
-				gT1.text = "Время: " + minutes.ToString () + "." + seconds.ToString ();
-				gT2.text = "Время: " + minutes.ToString () + "." + seconds.ToString ();
+				gT1.text = "Время: " + minutes.ToString () + "." + seconds.ToString ("00");
+				gT2.text = "Время: " + minutes.ToString () + "." + seconds.ToString ("00");
 			} else {
-				gT1.text = "Time: " + minutes.ToString () + "." + seconds.ToString ();
-				gT2.text = "Time: " + minutes.ToString () + "." + seconds.ToString ();
+				gT1.text = "Time: " + minutes.ToString () + "." + seconds.ToString ("00");
+				gT2.text = "Time: " + minutes.ToString () + "." + seconds.ToString ("00");
 			}
 
 		} else if (gameOver == false) {
@@ -396,9 +396,9 @@ public class MainScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("Done " + complexity.ToString (), PlayerPrefs.GetInt ("Done " + complexity.ToString ()) + 1);
 
 			if (Application.systemLanguage == SystemLanguage.Russian) {
-				GameObject.Find ("timeWinText").GetComponent<TextMesh> ().text = minutes.ToString () + "." + seconds.ToString () + " сек.";
+				GameObject.Find ("timeWinText").GetComponent<TextMesh> ().text = minutes.ToString () + "." + seconds.ToString ("00") + " сек.";
 			} else {
-				GameObject.Find ("timeWinText").GetComponent<TextMesh> ().text = minutes.ToString () + "." + seconds.ToString () + " sec";
+				GameObject.Find ("timeWinText").GetComponent<TextMesh> ().text = minutes.ToString () + "." + seconds.ToString ("00") + " sec";
 			}
 
 			WinBox.position = new Vector3 (0, WinBox.position.y, WinBox.position.z);
