@@ -91,7 +91,10 @@ public static class Program
 		return true;
 	}
 
-	/// <summary>A press, then a release, at a screen pixel: touches on Android and iPhone, else the mouse.</summary>
+	/// <summary>
+	/// A press, a release and a frame with no finger down, at a screen pixel: touches on Android and
+	/// iPhone, else the mouse.
+	/// </summary>
 	static bool Click(Vector3 at)
 	{
 		bool touch = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
@@ -107,7 +110,7 @@ public static class Program
 			Input.SetMouseButton(0, false);
 		running = running && Engine.Frame();
 		Input.touches = new Touch[0];
-		return running;
+		return running && Engine.Frame();
 	}
 
 	/// <summary>

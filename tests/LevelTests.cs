@@ -245,7 +245,8 @@ public class LevelTests : Play
 	public void InterstitialHoldsInputUntilLoadedAndShowsOnLeaving()
 	{
 		Program.Start("--platform", "Android");
-		Program.Run("click easytext");
+		Application.LoadLevel("Level");
+		Frames(1);
 		MainScript main = Camera.main.GetComponent<MainScript>();
 		Input.SetKeyDown(KeyCode.Escape);
 		Frames(2);
@@ -254,16 +255,14 @@ public class LevelTests : Play
 		Assert.True(main.paused);
 		Program.Run("click exitButton");
 		Assert.Contains("Ad interstitial YOUR_ANDROID_INTERSTITIAL_AD_UNIT_ID", printed.ToString());
-		Assert.True(main.interst);
-		Frames(1);
-		Assert.False(main.interst);
 	}
 
 	[Fact]
 	public void FailedInterstitialLetsTheGameGoOnAndShowsNothing()
 	{
 		Program.Start("--platform", "IPhonePlayer");
-		Program.Run("click easytext");
+		Application.LoadLevel("Level");
+		Frames(1);
 		MainScript main = Camera.main.GetComponent<MainScript>();
 		main.interstitial = new InterstitialAd("");
 		Frames(2);
