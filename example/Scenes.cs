@@ -131,7 +131,7 @@ public static class Scenes
 
 	/// <summary>
 	/// A ball of box 0.25 that rests on the floor at height 0.125; its speed and drag make an arrow
-	/// held for about half a second roll it about one cell (half a unit).
+	/// held for half a second roll it, once it has come to rest, one cell (half a unit).
 	/// </summary>
 	static Transform Ball(string name)
 	{
@@ -140,7 +140,7 @@ public static class Scenes
 		ball.AddComponent<Rigidbody>().drag = 8;
 		ball.AddComponent<AudioSource>();
 		MoveScript move = ball.AddComponent<MoveScript>();
-		move.speed = 500;
+		move.speed = 476;
 		move.bounceClip = new AudioClip();
 		GameObject sound = Engine.Prefab("spheresound");
 		sound.transform.parent = ball.transform;
