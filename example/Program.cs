@@ -54,8 +54,9 @@ public static class Program
 				}
 				return Click(Camera.main.WorldToScreenPoint(target.transform.position));
 			case "key" when words.Length == 2 && words[1] == "escape":
+				// The press, then a frame for the release, so a scene it loads has started.
 				Input.SetKeyDown(KeyCode.Escape);
-				return Engine.Frame();
+				return Engine.Frame() && Engine.Frame();
 			case "arrows":
 				Input.SetAxis("Horizontal", Number(words[1]));
 				Input.SetAxis("Vertical", Number(words[2]));

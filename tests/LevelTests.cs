@@ -102,7 +102,6 @@ public class LevelTests : Play
 		Assert.Equal("Time: 12.02", Find<GUIText>("timetext1").text);
 		Assert.Equal("Time: 12.02", Find<GUIText>("timetext2").text);
 		Program.Run("key escape");
-		Frames(1);
 		string paused = Find<GUIText>("timetext1").text;
 		Program.Run("wait 1");
 		Assert.Equal(paused, Find<GUIText>("timetext1").text);
@@ -144,7 +143,6 @@ public class LevelTests : Play
 		Assert.Equal(new Vector3(velocity.x, 0, velocity.z).magnitude / 8, rolling.volume, 5);
 		Assert.True(rolling.volume > 0);
 		Program.Run("key escape");
-		Frames(1);
 		Assert.Equal(0, rolling.volume);
 	}
 
