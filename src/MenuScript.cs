@@ -51,7 +51,8 @@ public class MenuScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Only the first touch is used. Press and release may land on different objects, and the
-		// one under the release point gets OnClick.
+		// one under the release point gets OnClick. Touches are also reported as the left mouse
+		// button, so the mouse is read only when no finger is down.
 		if (Input.touchCount > 0) 
 		{
 			Touch touch = Input.touches[0];
@@ -60,7 +61,7 @@ public class MenuScript : MonoBehaviour {
 			else if (touch.phase == TouchPhase.Ended) 
 				OnTouchEnded(touch.position);
 		}
-		if (Input.GetMouseButtonDown(0)) 
+		else if (Input.GetMouseButtonDown(0)) 
 		{
 			OnTouchBegan(Input.mousePosition);
 		} 

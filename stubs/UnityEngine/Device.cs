@@ -73,14 +73,16 @@ namespace UnityEngine
 			(down ? buttonsDown : buttonsUp).Add(button);
 		}
 
+		// As in the engine by default, the first touch also counts as the left mouse button (the
+		// player sets mousePosition with it).
 		public static bool GetMouseButtonDown(int button)
 		{
-			return buttonsDown.Contains(button);
+			return buttonsDown.Contains(button) || button == 0 && touchCount > 0 && touches[0].phase == TouchPhase.Began;
 		}
 
 		public static bool GetMouseButtonUp(int button)
 		{
-			return buttonsUp.Contains(button);
+			return buttonsUp.Contains(button) || button == 0 && touchCount > 0 && touches[0].phase == TouchPhase.Ended;
 		}
 
 		/// <summary>Player's part: a key press, seen in the next frame.</summary>
