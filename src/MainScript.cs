@@ -437,8 +437,9 @@ public class MainScript : MonoBehaviour {
 				}
 				
 			}
-
-			if (Input.GetMouseButtonDown(0)) {
+			// Touches are also reported as the left mouse button, so the mouse is read only when
+			// no finger is down.
+			else if (Input.GetMouseButtonDown(0)) {
 				OnTouchBegan(Input.mousePosition);
 			}
 			else if (Input.GetMouseButtonUp(0)) {

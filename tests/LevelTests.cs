@@ -251,8 +251,12 @@ public class LevelTests : Play
 		Assert.False(main.paused);
 		Program.Run("key escape");
 		Assert.True(main.paused);
-		Program.Run("click exitButton");
-		Assert.Contains("Ad interstitial YOUR_ANDROID_INTERSTITIAL_AD_UNIT_ID", printed.ToString());
+		Program.Run("key escape");
+		ReachExit();
+		// A tap is also reported as a mouse click; the ad is still shown once.
+		Program.Run("click exitButton2");
+		Assert.Equal("Ad interstitial YOUR_ANDROID_INTERSTITIAL_AD_UNIT_ID",
+			Assert.Single(printed.ToString().Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("Ad interstitial"))));
 	}
 
 	[Fact]
