@@ -363,25 +363,24 @@ public class MainScript : MonoBehaviour {
 
 			time1 = time1 + Time.fixedDeltaTime;
 
-			// The whole seconds are held in "minutes", and the fraction becomes hundredths.
 			// Example: 12.07 s shows as "12.07": the hundredths are padded to two digits.
-			int minutes = Mathf.FloorToInt (time1);
-			int seconds = Mathf.FloorToInt ((time1 - minutes) * 100);
+			int wholeSeconds = Mathf.FloorToInt (time1);
+			int hundredths = Mathf.FloorToInt ((time1 - wholeSeconds) * 100);
 
 			if (Application.systemLanguage == SystemLanguage.Russian) {
-				gT1.text = "Время: " + minutes.ToString () + "." + seconds.ToString ("00");
-				gT2.text = "Время: " + minutes.ToString () + "." + seconds.ToString ("00");
+				gT1.text = "Время: " + wholeSeconds.ToString () + "." + hundredths.ToString ("00");
+				gT2.text = "Время: " + wholeSeconds.ToString () + "." + hundredths.ToString ("00");
 			} else {
-				gT1.text = "Time: " + minutes.ToString () + "." + seconds.ToString ("00");
-				gT2.text = "Time: " + minutes.ToString () + "." + seconds.ToString ("00");
+				gT1.text = "Time: " + wholeSeconds.ToString () + "." + hundredths.ToString ("00");
+				gT2.text = "Time: " + wholeSeconds.ToString () + "." + hundredths.ToString ("00");
 			}
 
 		} else if (gameOver == false) {
 			gameOver = true;
 			paused = true;
 
-			int minutes = Mathf.FloorToInt (time1);
-			int seconds = Mathf.FloorToInt ((time1 - minutes) * 100);
+			int wholeSeconds = Mathf.FloorToInt (time1);
+			int hundredths = Mathf.FloorToInt ((time1 - wholeSeconds) * 100);
 
 			// A stored value of 0 means no record exists yet for this difficulty, so the first
 			// finish always sets the record.
@@ -396,9 +395,9 @@ public class MainScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("Done " + complexity.ToString (), PlayerPrefs.GetInt ("Done " + complexity.ToString ()) + 1);
 
 			if (Application.systemLanguage == SystemLanguage.Russian) {
-				GameObject.Find ("timeWinText").GetComponent<TextMesh> ().text = minutes.ToString () + "." + seconds.ToString ("00") + " сек.";
+				GameObject.Find ("timeWinText").GetComponent<TextMesh> ().text = wholeSeconds.ToString () + "." + hundredths.ToString ("00") + " сек.";
 			} else {
-				GameObject.Find ("timeWinText").GetComponent<TextMesh> ().text = minutes.ToString () + "." + seconds.ToString ("00") + " sec";
+				GameObject.Find ("timeWinText").GetComponent<TextMesh> ().text = wholeSeconds.ToString () + "." + hundredths.ToString ("00") + " sec";
 			}
 
 			WinBox.position = new Vector3 (0, WinBox.position.y, WinBox.position.z);
