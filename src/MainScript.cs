@@ -142,69 +142,69 @@ public class MainScript : MonoBehaviour {
 
 		// Устанавливаем язык кнопок
 
-		GameObject obj1111;
+		GameObject label;
 
 		if (Application.systemLanguage == SystemLanguage.Russian) {
 
-			obj1111 = GameObject.Find ("continueButton");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Далее";
+			label = GameObject.Find ("continueButton");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Далее";
 			}
 
-			obj1111 = GameObject.Find ("continueButton2");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Далее";
+			label = GameObject.Find ("continueButton2");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Далее";
 			}
 
-			obj1111 = GameObject.Find ("exitButton");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Выход";
+			label = GameObject.Find ("exitButton");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Выход";
 			}
 
-			obj1111 = GameObject.Find ("exitButton2");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Выход";
+			label = GameObject.Find ("exitButton2");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Выход";
 			}
 
-			obj1111 = GameObject.Find ("youdiditText");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Вы вышли!";
+			label = GameObject.Find ("youdiditText");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Вы вышли!";
 			}
 
-			obj1111 = GameObject.Find ("timeText");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Время:";
+			label = GameObject.Find ("timeText");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Время:";
 			}
 		} else {
 
-			obj1111 = GameObject.Find ("continueButton");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Continue";
+			label = GameObject.Find ("continueButton");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Continue";
 			}
 
-			obj1111 = GameObject.Find ("continueButton2");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Continue";
+			label = GameObject.Find ("continueButton2");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Continue";
 			}
 
-			obj1111 = GameObject.Find ("exitButton");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Exit";
+			label = GameObject.Find ("exitButton");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Exit";
 			}
 
-			obj1111 = GameObject.Find ("exitButton2");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Exit";
+			label = GameObject.Find ("exitButton2");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Exit";
 			}
 
-			obj1111 = GameObject.Find ("youdiditText");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "You did it!";
+			label = GameObject.Find ("youdiditText");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "You did it!";
 			}
 
-			obj1111 = GameObject.Find ("timeText");
-			if (obj1111 != null) {
-				obj1111.GetComponent<TextMesh> ().text = "Time:";
+			label = GameObject.Find ("timeText");
+			if (label != null) {
+				label.GetComponent<TextMesh> ().text = "Time:";
 			}
 		}
 
