@@ -36,7 +36,7 @@ public class MainScript : MonoBehaviour {
 
 	private int[,] maze;
 	private int[] mazeStringPrev;
-	private int mazeArray;
+	private int nextSetId;
 	private int[] mazeString;
 
 	private GUIText gT1;
@@ -546,11 +546,11 @@ public class MainScript : MonoBehaviour {
 	
 	void GenerateMaze(){
 		// Set ids start at 1 because 0 marks an unassigned cell while the next row is being built.
-		mazeArray = 1;
+		nextSetId = 1;
 		
 		for(int i=0; i<mazeWidth; i++){
-			mazeString[i] = mazeArray;
-			mazeArray++;
+			mazeString[i] = nextSetId;
+			nextSetId++;
 		}
 		
 		// Every cell starts with both its right and bottom walls, value 3. The generator only ever
@@ -616,10 +616,10 @@ public class MainScript : MonoBehaviour {
 				mazeString[i] = 0;                  //clear the mazeString
 			}
 
-			// Holds sets already carried down. Its size is mazeArray because set ids are always
-			// less than mazeArray, and zero never appears as a real id, so unused slots stay out
+			// Holds sets already carried down. Its size is nextSetId because set ids are always
+			// less than nextSetId, and zero never appears as a real id, so unused slots stay out
 			// of the way.
-			int[] values = new int[mazeArray];      //array for setting attached tunnel values to zero
+			int[] values = new int[nextSetId];      //array for setting attached tunnel values to zero
 			int count = 0;
 
 			for(int t=0; t<mazeWidth; t++){		//for each value in the list
@@ -627,7 +627,7 @@ public class MainScript : MonoBehaviour {
 				bool valPresent = false;			//false if the value has been set to zero 
 				
 				// loop through array looking for attached tunnel values
-				for(int v=0; v<mazeArray; v++){		
+				for(int v=0; v<nextSetId; v++){		
 					if(values[v] == setVal){	
 						valPresent = true;			//becomes true if setVal has been set to zero
 					}
@@ -693,11 +693,11 @@ public class MainScript : MonoBehaviour {
 			//******************************************************************************************
 
 			for (int i = 0; i < mazeWidth; i++) {
-				// Cells that got no opening from above start a fresh set id, so mazeArray keeps
+				// Cells that got no opening from above start a fresh set id, so nextSetId keeps
 				// growing across rows and ids never collide.
 				if (mazeString [i] == 0) {    //if the tunnel has not been assigned a new value at this point
-					mazeString [i] = mazeArray;   //set the tunnel to the current new value
-					mazeArray++;                  //increment so the next value will be different
+					mazeString [i] = nextSetId;   //set the tunnel to the current new value
+					nextSetId++;                  //increment so the next value will be different
 				}
 			}
 		}
