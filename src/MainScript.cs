@@ -504,12 +504,12 @@ public class MainScript : MonoBehaviour {
 
 	void OnTouchBegan(Vector2 screenPos) {
 
-		int KEYButtonScreenX = Mathf.FloorToInt(Screen.width * 0.9f);
-		int KEYButtonScreenY =  Mathf.FloorToInt(Screen.height * 0.9f);
+		int pauseButtonScreenX = Mathf.FloorToInt(Screen.width * 0.9f);
+		int pauseButtonScreenY =  Mathf.FloorToInt(Screen.height * 0.9f);
 
 		// The top-right tenth of the screen in each direction acts as the pause button. It stops
 		// working once the round is over.
-		if (screenPos.x > KEYButtonScreenX && screenPos.y > KEYButtonScreenY && gameOver == false) {
+		if (screenPos.x > pauseButtonScreenX && screenPos.y > pauseButtonScreenY && gameOver == false) {
 
 			paused = true;
 			menuBox.position = new Vector3 (0, menuBox.position.y, menuBox.position.z);
