@@ -576,7 +576,7 @@ public class MainScript : MonoBehaviour {
 		// stops after mazeWidth/2 random picks that land on an already-joined pair. Example: width
 		// 20 allows 10 such misses before the row is finished, so larger mazes get more merges per
 		// row.
-		while (k < Mathf.Floor (mazeWidth/2)) {  // Важный параметр- сколько случайных стен будет убрано из подиления лабиринта. Чем больше это число, тем запутаннее лабиринт.
+		while (k < mazeWidth/2) {  // Важный параметр- сколько случайных стен будет убрано из подиления лабиринта. Чем больше это число, тем запутаннее лабиринт.
 			int r = UnityEngine.Random.Range(0, mazeWidth-1);
 			int A = mazeString[r];     //set A in position of random maze string value
 			int B = mazeString[r+1];   //set B in position of maze string value next to random value
@@ -677,7 +677,7 @@ public class MainScript : MonoBehaviour {
 			// Makes exactly four extra attempts per row. A pick that hits a cell already carried
 			// down uses up an attempt, but opening a new cell does not, so the loop ends once four
 			// picks land on filled cells.
-			while (count < Mathf.Floor (4)) {    //how many opportunities we have to create a new attached tunnel
+			while (count < 4) {    //how many opportunities we have to create a new attached tunnel
 				int r = UnityEngine.Random.Range (0, mazeWidth); //select a random tunnel
 				if (mazeString [r] > 0) { //if it already has a new value, we don't want to connect it to anything else
 					count++;
