@@ -231,11 +231,6 @@ namespace UnityEngine
 		{
 			return (int)Math.Floor(f);
 		}
-
-		public static float Floor(float f)
-		{
-			return (float)Math.Floor(f);
-		}
 	}
 
 	public static class WWW
