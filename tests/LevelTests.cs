@@ -256,7 +256,7 @@ public class LevelTests : Play
 		// A tap is also reported as a mouse click; the ad is still shown once.
 		Program.Run("click exitButton2");
 		Assert.Equal("Ad interstitial YOUR_ANDROID_INTERSTITIAL_AD_UNIT_ID",
-			Assert.Single(printed.ToString().Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("Ad interstitial"))));
+			Assert.Single(printed.ToString().Split('\n').Select(l => l.Trim()), l => l.StartsWith("Ad interstitial")));
 	}
 
 	[Fact]
